@@ -17,7 +17,7 @@ namespace GoogleMobileAds.Api
 		public static AdSize Banner = new AdSize();
 	}
 
-	public enum AdPosition { Top, Bottom }
+	public enum AdPosition { Top }
 
 	public class BannerView
 	{
