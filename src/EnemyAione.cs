@@ -31,6 +31,8 @@ public class EnemyAione : MonoBehaviour
 
 	void Start()
 	{
+		// Statics outlive scene reloads, so reset it each start.
+		is_attack = false;
 		spark.SetActive(false);
 		isrun = true;
 		isshoot = false;

@@ -37,6 +37,8 @@ public class FPSInputController : MonoBehaviour {
 
 	private void Update () {
 		
+		// No drag areas while GameController.is_touch: nothing to aim by.
+		if (touchMove == null) return;
 
 
 		Vector2 FPSInput = touchMove.OnDragDirection(true);

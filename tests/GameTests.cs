@@ -13,7 +13,7 @@ public class GameTests
 	void Launch(Action beforeFirstFrame = null)
 	{
 		Engine.Clear();
-		EnemyAione.is_attack = false;
+		GameController.is_touch = false;
 		Console.SetOut(log = new StringWriter());
 		Program.Build();
 		beforeFirstFrame?.Invoke();
@@ -116,6 +116,10 @@ public class GameTests
 		Do("wait 12");
 		Assert.True(Count("Terror_L1 plays FireSound") >= 7);
 		Assert.Equal(stopped, enemy.position);
+		// A reload of the level patrols again.
+		Launch();
+		Do("wait 1");
+		Assert.Equal("Walk_Rifle", With<EnemyAione>().animation.playing);
 	}
 
 	[Fact]
@@ -172,6 +176,10 @@ public class GameTests
 		Assert.Equal(30, gun.Ammo);
 		Do("send Player Is_shooitng true");
 		Assert.Equal(29, gun.Ammo);
+		// Without the drag areas of GameController.is_touch the gun still fires.
+		Launch(() => GameController.is_touch = true);
+		Do("drag 100 300 300 300", "send Player Is_shooitng true");
+		Assert.Equal(29, GameObject.Find("Player").GetComponent<GunHanddle>().Ammo);
 	}
 
 	[Fact]
