@@ -40,8 +40,7 @@ public class EnemyAione : MonoBehaviour
 		index=0;
 		// Points must not be empty.
 		currentPoint =Points [index];
-		targetobj = currentPoint.transform;;
-		var destinationPosition = Vector3.zero;
+		targetobj = currentPoint.transform;
 		fire = false;
 		player = GameObject.FindWithTag("Player").transform;
 	}
@@ -68,11 +67,9 @@ public class EnemyAione : MonoBehaviour
 					}else if (dist <= stop) {
 						
 						if(index >= Points.Length-1){
-							if(is_attack){}
 							index =0;
 
 						}else{
-							if(is_attack){}
 							index++;
 						}
 						currentPoint =Points [index];

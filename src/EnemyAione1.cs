@@ -34,8 +34,7 @@ public class EnemyAione1 : MonoBehaviour {
 		index=0;
 		// Points must not be empty.
 		currentPoint =Points [index];
-		targetobj = currentPoint.transform;;
-		var destinationPosition = Vector3.zero;
+		targetobj = currentPoint.transform;
 		fire = false;
 		player = GameObject.FindWithTag("Player").transform;
 	}

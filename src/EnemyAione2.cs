@@ -32,8 +32,7 @@ public class EnemyAione2 : MonoBehaviour {
 		myTransform = gameObject.transform;
 		index=0;
 		currentPoint =Points [index];
-		targetobj = currentPoint.transform;;
-		var destinationPosition = Vector3.zero;
+		targetobj = currentPoint.transform;
 		fire = false;
 		player = GameObject.FindWithTag("Player").transform;
 	}
