@@ -29,10 +29,10 @@ public class AdCaller : MonoBehaviour
             bannerView.Show();
             banner_InGame = true;
         }
-        ShowInt();
+        RequestInterstitial();
     }
 
-    void ShowInt()
+    void RequestInterstitial()
     {
         interstitial = new InterstitialAd("ca-app-pub-0000000000000000/INTERSTITIAL_AD_UNIT_ID");
         AdRequest request = new AdRequest.Builder().Build();
